@@ -95,6 +95,8 @@ namespace LorsaRix.Licensing
 		/// <returns>Byte array containing key</returns>
 		private byte[] GetKey()
 		{			
+			//Pad/chop a local copy, so that every call derives the same key from the Key that was set
+			string strKey = this.strKey;
 			if (alg.LegalKeySizes.Length>0)
 			{
 				//Key needs to match specification
