@@ -116,7 +116,15 @@ namespace EmlDuplicateRemover
 
         private void buyNowToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Process.Start(BuyNowUrl);
+            // Mono's shell execute finds xdg-open but does not start it, so on Unix the address goes to it directly.
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                Process.Start("xdg-open", BuyNowUrl);
+            }
+            else
+            {
+                Process.Start(BuyNowUrl);
+            }
         }
     }
 }
