@@ -275,7 +275,7 @@ namespace LorsaRix.Licensing
 
 				// Receive the first input/next character and encrypt using keystream, 
 				// by XORing the values. XOR ensures that decoding will work in the future.
-				int value = (int)input[PT]^k;
+				int value = input[PT]^k;
 
 				// Append to returned string value
 				resultString.Append(Convert.ToChar(value));
