@@ -382,8 +382,7 @@ namespace LorsaRix.Licensing
 					bytOut = msOut.ToArray();
 				}
 
-				System.Text.UTF8Encoding enc = new System.Text.UTF8Encoding();
-				return enc.GetString(bytOut);
+				return Encoding.UTF8.GetString(bytOut);
 			}
 			catch {return string.Empty;}
 		}
@@ -449,8 +448,6 @@ namespace LorsaRix.Licensing
 				throw new NotSupportedException();
 			}
 
-			bool bValue = false;
-
 			//Put the values we passed in into the class
 			InitializeAlgorithm(encryptionType);
 
@@ -493,7 +490,7 @@ namespace LorsaRix.Licensing
 					catch {return false;}
 				}				
 			}
-			return bValue;
+			return false;
 		}
 
 		/// <summary>
